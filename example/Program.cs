@@ -34,7 +34,7 @@ public static class Program
     {
         int before = GameObject.scene.Count;
         if (line.StartsWith("wait "))
-            for (int frame = 0; frame < float.Parse(line[5..], CultureInfo.InvariantCulture) / 0.5f; frame++)
+            for (var seconds = float.Parse(line[5..], CultureInfo.InvariantCulture); seconds > 0; seconds -= 0.5f)
             {
                 Time.time += 0.5f * Time.timeScale;
                 foreach (var gameObject in GameObject.scene.ToArray()) gameObject.SendMessage("Update");
